@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace melbeVo
+{
+    public class HttpUtils
+    {
+    }
+}
