@@ -23,7 +23,7 @@ namespace melbeVo
         /// </summary>
         /// <param name="eventName">事件名称</param>
         /// <param name="param">事件参数</param>
-        public CEvent(string eventName, object[] param = null)
+        public CEvent(string eventName, params object[] param)
         {
             //避免按字符输入的时候名称后面缀的字符问题
             _eventName = eventName.Replace("_evt", "");

@@ -117,6 +117,16 @@ namespace melbeVo
             this.GameUpdate();
         }
 
+        void FixedUpdate()
+        {
+            this.GameFixedUpdate();
+        }
+
+        void LateUpdate()
+        {
+            this.GameLateUpdate();
+        }
+
         #region 协程
 
         public virtual Coroutine Begin(IEnumerator routine)

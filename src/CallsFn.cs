@@ -1,0 +1,7 @@
+namespace melbeVo
+{
+    /// <summary>
+    /// 多参数回调
+    /// </summary>
+    public delegate void CallsFn<T>(params T[] args);
+}

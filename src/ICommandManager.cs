@@ -1,0 +1,9 @@
+namespace melbeVo
+{
+    /// <summary>
+    /// Command管理器接口
+    /// </summary>
+    public interface ICommandManager
+    {
+    }
+}

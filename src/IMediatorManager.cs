@@ -1,0 +1,9 @@
+namespace melbeVo
+{
+    /// <summary>
+    /// Mediator管理器接口
+    /// </summary>
+    public interface IMediatorManager
+    {
+    }
+}

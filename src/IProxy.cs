@@ -1,0 +1,10 @@
+namespace melbeVo
+{
+    /// <summary>
+    /// 数据代理接口
+    /// </summary>
+    public interface IProxy : ILogic, IData
+    {
+        string proxyName { get; }
+    }
+}

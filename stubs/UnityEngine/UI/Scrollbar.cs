@@ -1,0 +1,8 @@
+// Stand-in for Unity's engine (not Unity's code): written from melbeVo's callers so the framework builds and runs here.
+namespace UnityEngine.UI
+{
+    public class Scrollbar : Component
+    {
+        public float size { get; set; }
+    }
+}
