@@ -20,7 +20,6 @@ namespace UnityEngine
         /// </summary>
         public Material(Material source)
         {
-            name = source.name;
             shader = source.shader;
             textures = new Dictionary<string, Texture>(source.textures);
         }
