@@ -68,6 +68,7 @@ namespace melbeVo
             List<Func<object[], bool>> lsEvents;//记录对应注册的命令操作方法
             if (m_eventQueue.TryGetValue(evt.GetName(), out lsEvents))
             {
+                lsEvents = new List<Func<object[], bool>>(lsEvents);//遍历副本，处理方法在派发中移除监听时不会跳过下一个
                 for (int i = 0; i < lsEvents.Count; i++)
                 {
                     if (!lsEvents[i](evt.GetValue()))

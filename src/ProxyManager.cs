@@ -28,6 +28,11 @@ namespace melbeVo
             }
             else
             {
+                if (GetProxy(NAME) != proxy)
+                {
+                    GetProxy(NAME).Dispose();
+                    proxy.Create();
+                }
                 m_proxyTable[proxy.proxyName] = proxy;
                 if (Facade.isDebug)
                 {

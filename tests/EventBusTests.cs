@@ -26,6 +26,19 @@ namespace melbeVo.Tests
         }
 
         [Fact]
+        public void HandlerRemovingItselfDoesNotSkipTheNext()
+        {
+            List<string> calls = new List<string>();
+            Func<object[], bool> first = null;
+            first = args => { calls.Add("first"); Facade.instance.RemoveEvent("J1Self", first); return true; };
+            Facade.instance.AddEvent("J1Self", first);
+            Facade.instance.AddEvent("J1Self", args => { calls.Add("next"); return true; });
+
+            Facade.instance.DispatchEvent(new CEvent("J1Self"));
+            Assert.Equal(new[] { "first", "next" }, calls);
+        }
+
+        [Fact]
         public void HandlerReturningFalseLogsAnError()
         {
             Facade.instance.AddEvent("J1Fails", args => false);

@@ -31,6 +31,16 @@ namespace melbeVo.Tests
         }
 
         [Fact]
+        public void SecondProxyOfANameDisposesTheFirstAndIsCreated()
+        {
+            Pxy first = new Pxy("J4Twice");
+            Pxy second = new Pxy("J4Twice");
+            Assert.Equal(1, first.disposes);
+            Assert.Equal(1, second.creates);
+            Assert.Same(second, Facade.instance.GetProxy("J4Twice"));
+        }
+
+        [Fact]
         public void GetProxyOfUnknownNameIsNullAndLogs()
         {
             IProxy found = new Pxy("J4Other");

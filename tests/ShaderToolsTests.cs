@@ -60,14 +60,18 @@ namespace melbeVo.Tests
         [Fact]
         public void ChangeMat2ReplacesOnlyTheIndexedSlot()
         {
-            Material kept = new Material(new Shader("J11/Base"));
-            Renderer renderer = Part("J11Slots", null, kept, new Material(new Shader("J11/Base")));
+            Material kept = new Material(new Shader("J11/Base")), third = new Material(new Shader("J11/Base"));
+            Renderer renderer = Part("J11Slots", null, kept, new Material(new Shader("J11/Base")), third);
+            Material single = new Material(new Shader("J11/Base"));
+            Renderer child = Part("J11SlotsChild", renderer.gameObject, single);
             Material glow = new Material(new Shader("J11/Glow"));
 
             ShaderTools.ChangeMat2(renderer.gameObject, glow, 1);
             Assert.Same(kept, renderer.materials[0]);
             Assert.NotSame(glow, renderer.materials[1]);
             Assert.Equal("J11/Glow", renderer.materials[1].shader.name);
+            Assert.Same(third, renderer.materials[2]);
+            Assert.Equal(new[] { single }, child.materials);
 
             ShaderTools.ChangeMat2(renderer.gameObject, glow);
             Assert.Single(renderer.materials);

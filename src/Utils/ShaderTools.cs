@@ -150,9 +150,14 @@ namespace melbeVo.Utils
 
                 if (specifyIndex != -1)
                 {
-                    Material firstMat = rend.materials[1];
+                    if (specifyIndex >= rend.sharedMaterials.Length)
+                    {
+                        continue;
+                    }
 
-                    Material[] newMats = new Material[] { target.materials[0], target.materials[1] };
+                    Material firstMat = rend.materials[specifyIndex];
+
+                    Material[] newMats = target.materials;
 
                     newMats[specifyIndex] = tempMat;
 
