@@ -68,7 +68,7 @@ namespace melbeVo
 
         void OnEnable()
         {
-            TimerMgr.Register("r9hBW08bnx6" + UnityEngine.Random.Range(0f, 1f), 0.1f, () =>
+            TimerMgr.Register("OnEnableShow" + UnityEngine.Random.Range(0f, 1f), 0.1f, () =>
             {
                 this.Show();
                 this.facade.DispatchEvent(new CEvent(SyncShowEvent.SyncShow.ToString(), this));
