@@ -86,11 +86,11 @@ namespace melbeVo
 			}
 		}
 
-		void setCallBack(int obj)
+		void setCallBack(int percent)
 		{
-			float size = obj * 0.01f;
+			float size = percent * 0.01f;
 			if (scroll != null) { scroll.size = size; }
-			iPrintIndex = iPrintIndex % 3;
+			iPrintIndex = iPrintIndex % PrintString.Length;
 			string text = "努力加载中" + PrintString[iPrintIndex];
 			iPrintIndex++;
 			if(isloadingScene) facade.DispatchEvent(new CEvent(SceneLoadEvent.Loading.ToString(), text, size));
