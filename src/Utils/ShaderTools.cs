@@ -70,10 +70,8 @@ namespace melbeVo.Utils
             }
         }
 
-        public static void ForceShaderSpecifyObj(GameObject obj)
+        public static void ForceShaderSpecifyObj(GameObject gameObject)
         {
-            GameObject gameObject = obj;
-
             if (gameObject == null)
             {
                 return;
@@ -103,11 +101,9 @@ namespace melbeVo.Utils
             mat.shader = Shader.Find(shaderName);
         }
 
-        public static void ChangeMat(GameObject gameObject, Material mt, int specifyIndex = -1)
+        public static void ChangeMat(GameObject gameObject, Material mat, int specifyIndex = -1)
         {
             Renderer[] renderers = gameObject.GetComponentsInChildren<Renderer>(true);
-
-            Material mat = mt;
 
             for (int i = 0; i < renderers.Length; i++)
             {
@@ -132,17 +128,13 @@ namespace melbeVo.Utils
             }
         }
 
-        public static void ChangeMat2(GameObject gameObject, Material mt, int specifyIndex = -1)
+        public static void ChangeMat2(GameObject gameObject, Material mat, int specifyIndex = -1)
         {
             Renderer[] renderers = gameObject.GetComponentsInChildren<Renderer>(true);
-
-            Material mat = mt;
 
             for (int i = 0; i < renderers.Length; i++)
             {
                 Renderer rend = renderers[i];
-
-                Renderer target = rend;
 
                 Material tempMat = new Material(mat);
 
@@ -155,13 +147,11 @@ namespace melbeVo.Utils
                         continue;
                     }
 
-                    Material firstMat = rend.materials[specifyIndex];
-
-                    Material[] newMats = target.materials;
+                    Material[] newMats = rend.materials;
 
                     newMats[specifyIndex] = tempMat;
 
-                    target.materials = newMats;
+                    rend.materials = newMats;
 
                     if (Facade.isDebug)
                     {
@@ -170,7 +160,7 @@ namespace melbeVo.Utils
                 }
                 else
                 {
-                    target.material = tempMat;
+                    rend.material = tempMat;
                 }
             }
         }
