@@ -82,7 +82,7 @@ namespace melbeVo
         /// </summary>
         public bool HasProxy(string NAME)
         {
-            return m_proxyTable.ContainsKey(NAME) == true ? true : false;
+            return m_proxyTable.ContainsKey(NAME);
         }
     }
 }
