@@ -30,10 +30,10 @@ namespace melbeVo
         {
             this.proxyName = NAME;
 
-            this.initComponentBasic();
+            this.initProxyBasic();
         }
 
-        private void initComponentBasic()
+        private void initProxyBasic()
         {
             this.facade = Facade.instance;
 
